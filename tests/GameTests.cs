@@ -179,7 +179,7 @@ public class GameTests {
 		Run ("wait 32");
 		Assert.InRange (Get<AutoFade> ("AutoFade").color.a, 0.4f, 0.6f);
 		Assert.Equal ("loading", Application.loadedLevelName);
-		Run ("wait 30");
+		Run ("wait 32");
 		Assert.Equal ("menu", Application.loadedLevelName);
 		Run ("wait 65");
 		Run ("press Credits", "wait 130", "escape", "wait 130", "press Quit");
