@@ -92,7 +92,7 @@ public class DogRunning : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("highscore",newHighscore);
 			highScore.text = "HighScore: "+ newHighscore;
-			Social.ReportScore(newHighscore, "LEADERBOARD_ID_PLACEHOLDER", (bool success) => {});
+			Social.ReportScore(newHighscore, GPGSIds.leaderboard_leaderboard, (bool success) => {});
 		}
 		// The saved count is deaths + 1. The field keeps the value read in Start.
 		PlayerPrefs.SetInt ("deaths", deaths+1);
@@ -103,15 +103,15 @@ public class DogRunning : MonoBehaviour {
 	/// </summary>
 	void achievementUnlock(){
 		if (x == 5) {
-			Social.ReportProgress("ACHIEVEMENT_JUMP_ID_PLACEHOLDER", 100.0, (bool success) => {});
+			Social.ReportProgress(GPGSIds.achievement_jump, 100.0, (bool success) => {});
 		}if (x == 25) {
-			Social.ReportProgress("ACHIEVEMENT_HEY_BOY_ID_PLACEHOLDER", 100.0, (bool success) => {});
+			Social.ReportProgress(GPGSIds.achievement_hey_boy, 100.0, (bool success) => {});
 		}if (x == 50) {
-			Social.ReportProgress("ACHIEVEMENT_GOOD_BOY_ID_PLACEHOLDER", 100.0, (bool success) => {});
+			Social.ReportProgress(GPGSIds.achievement_good_boy, 100.0, (bool success) => {});
 		}if (x == 100) {
-			Social.ReportProgress("ACHIEVEMENT_DONT_STOP_JUMPING_ID_PLACEHOLDER", 100.0, (bool success) => {});
+			Social.ReportProgress(GPGSIds.achievement_dont_stop_jumping, 100.0, (bool success) => {});
 		}if (deaths == 100) {
-			Social.ReportProgress("ACHIEVEMENT_BAD_DOG_ID_PLACEHOLDER", 100.0, (bool success) => {});
+			Social.ReportProgress(GPGSIds.achievement_bad_dog, 100.0, (bool success) => {});
 		}
 	}
 }

@@ -1,6 +1,3 @@
-/// <summary>
-/// DogRunning passes the same IDs as literal strings, so a changed ID must be changed there too.
-/// </summary>
 public static class GPGSIds {
 	public const string achievement_jump = "ACHIEVEMENT_JUMP_ID_PLACEHOLDER";
 	public const string achievement_dont_stop_jumping = "ACHIEVEMENT_DONT_STOP_JUMPING_ID_PLACEHOLDER";
