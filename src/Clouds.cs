@@ -12,8 +12,7 @@ public class Clouds : MonoBehaviour {
 	/// so one speed value drives all the scrolling.
 	/// </summary>
 	void Start(){
-		GameObject dogMove = GameObject.Find ("grass_1");
-		dogClass = dogMove.GetComponent<DogRun> ();
+		dogClass = GameObject.Find ("grass_1").GetComponent<DogRun> ();
 	}
 	// Update is called once per frame
 	void Update () {

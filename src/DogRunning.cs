@@ -29,8 +29,7 @@ public class DogRunning : MonoBehaviour {
 		} else {
 			deaths = PlayerPrefs.GetInt ("deaths", 0);
 		}
-		GameObject dogMove = GameObject.Find ("grass_1");
-		dogClass = dogMove.GetComponent<DogRun> ();
+		dogClass = GameObject.Find ("grass_1").GetComponent<DogRun> ();
 
 		dogAnimator = GetComponent<Animator> ();
 

@@ -9,8 +9,7 @@ public class Spawn : MonoBehaviour {
 	public DogRunning scoreClass;
 	public bool pause;
 	void Start(){
-		GameObject LevelMan = GameObject.Find("dog");
-		scoreClass = LevelMan.GetComponent<DogRunning>();
+		scoreClass = GameObject.Find("dog").GetComponent<DogRunning>();
 		spawnObj();
 	}
 

@@ -9,10 +9,8 @@ public class Trash : MonoBehaviour {
 	public AudioSource pointSFX;
 
 	void Start(){
-		GameObject LevelMan = GameObject.Find("dog");
-		scoreClass = LevelMan.GetComponent<DogRunning>();
-		GameObject dogMove = GameObject.Find ("grass_1");
-		dogClass = dogMove.GetComponent<DogRun> ();
+		scoreClass = GameObject.Find("dog").GetComponent<DogRunning>();
+		dogClass = GameObject.Find ("grass_1").GetComponent<DogRun> ();
 	}
 	// Update is called once per frame
 	void Update () {

@@ -6,8 +6,7 @@ public class Trees : MonoBehaviour {
 	public DogRun dogClass;
 
 	void Start(){
-		GameObject dogMove = GameObject.Find ("grass_1");
-		dogClass = dogMove.GetComponent<DogRun> ();
+		dogClass = GameObject.Find ("grass_1").GetComponent<DogRun> ();
 	}
 	
 	// Update is called once per frame

@@ -6,8 +6,7 @@ public class grassSpeed : MonoBehaviour {
 	public DogRun dogClass;
 
 	void Start(){
-		GameObject dogMove = GameObject.Find ("grass_1");
-		dogClass = dogMove.GetComponent<DogRun> ();
+		dogClass = GameObject.Find ("grass_1").GetComponent<DogRun> ();
 	}
 	
 	void Update () {
