@@ -4,7 +4,7 @@ using System;
 public class Clouds : MonoBehaviour {
 
 	public float cloudSpd;
-	float x;
+	float y;
 	public DogRun dogClass;
 
 	/// <summary>
@@ -20,9 +20,9 @@ public class Clouds : MonoBehaviour {
 		transform.position -= Vector3.right * cloudSpd;
 		// The height is picked every frame but used only when the cloud wraps, between -2.5 and
 		// -1.
-		x = UnityEngine.Random.Range (-2.5f,-1f);
+		y = UnityEngine.Random.Range (-2.5f,-1f);
 		if (transform.position.x <= -7) {
-			transform.position = new Vector3 (1.4f, x, 0f);
+			transform.position = new Vector3 (1.4f, y, 0f);
 		}
 	}
 }

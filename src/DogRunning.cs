@@ -22,9 +22,9 @@ public class DogRunning : MonoBehaviour {
 	/// this run.
 	/// </summary>
 	void Start(){
-		int newHighscore = PlayerPrefs.GetInt ("highscore", 0);
-		highScore.text = "HighScore: "+ newHighscore;
-		if (newHighscore == 0) {
+		int highscore = PlayerPrefs.GetInt ("highscore", 0);
+		highScore.text = "HighScore: "+ highscore;
+		if (highscore == 0) {
 			PlayerPrefs.SetInt ("deaths", 0);
 		} else {
 			deaths = PlayerPrefs.GetInt ("deaths", 0);
