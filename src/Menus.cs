@@ -4,8 +4,6 @@ using GooglePlayGames;
 
 public class Menus : MonoBehaviour {
 	
-	public Menus () { }
-
 	public void Update() {
 		// Escape quits from the menu scene and fades back to the menu from any other scene.
 		if (Application.loadedLevelName == "menu") {

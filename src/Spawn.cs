@@ -22,7 +22,7 @@ public class Spawn : MonoBehaviour {
 		if (!pause) {
 			// obj must not be empty. The integer upper bound is exclusive, so every index can be
 			// picked.
-			Instantiate (obj [UnityEngine.Random.Range (0, obj.GetLength (0))], transform.position, Quaternion.identity);
+			Instantiate (obj [UnityEngine.Random.Range (0, obj.Length)], transform.position, Quaternion.identity);
 			Invoke ("spawnObj", UnityEngine.Random.Range (spawnMin, spawnMax));
 		}
 	}
